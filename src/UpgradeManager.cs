@@ -79,15 +79,6 @@ public class UpgradeManager : MonoBehaviour {
     }
     public void SavePP()
     {
-        // Stat maxima are read back from PlayerPrefs before this call writes the new levels, so
-        // they reflect the previous save; level 2 gives 100 + 200 = 300.
-        GetComponent<PlayerController>().healthMax = 100 + Mathf.RoundToInt(100 * PlayerPrefs.GetInt("healthLvl"));
-        GetComponent<PlayerController>().waterMax = 100 + Mathf.RoundToInt(100 * PlayerPrefs.GetInt("waterLvl"));
-        GetComponent<PlayerController>().foodMax = 100 + Mathf.RoundToInt(100 * PlayerPrefs.GetInt("foodLvl"));
-        GetComponent<PlayerController>().energyMax = 100 + Mathf.RoundToInt(100 * PlayerPrefs.GetInt("agilityLvl"));
-        // Reads "Horn" while the horn is saved under "horn"; with Skill_0_lvl 3 and Horn 1 this is
-        // 1.3 * 2 = 2.6.
-        GetComponent<PlayerController>().dmg_multiplier = (1f + PlayerPrefs.GetInt("Skill_0_lvl") / 10f) * (1+ PlayerPrefs.GetInt("Horn", 0));
         PlayerPrefs.SetInt("healthLvl", healthLvl);
         PlayerPrefs.SetInt("agilityLvl", agilityLvl);
         PlayerPrefs.SetInt("foodLvl", foodLvl);
@@ -97,6 +88,13 @@ public class UpgradeManager : MonoBehaviour {
         PlayerPrefs.SetInt("skillSearch", skillSearch);
         PlayerPrefs.SetInt("horn", Horn);
         PlayerPrefs.SetInt("xpCurrency", gm.playerInfo.xpCurrency);
+        // Stat maxima are read back after the new levels are written; level 2 gives 100 + 200 = 300.
+        GetComponent<PlayerController>().healthMax = 100 + Mathf.RoundToInt(100 * PlayerPrefs.GetInt("healthLvl"));
+        GetComponent<PlayerController>().waterMax = 100 + Mathf.RoundToInt(100 * PlayerPrefs.GetInt("waterLvl"));
+        GetComponent<PlayerController>().foodMax = 100 + Mathf.RoundToInt(100 * PlayerPrefs.GetInt("foodLvl"));
+        GetComponent<PlayerController>().energyMax = 100 + Mathf.RoundToInt(100 * PlayerPrefs.GetInt("agilityLvl"));
+        // With Skill_0_lvl 3 and the horn owned this is 1.3 * 2 = 2.6.
+        GetComponent<PlayerController>().dmg_multiplier = (1f + PlayerPrefs.GetInt("Skill_0_lvl") / 10f) * (1+ PlayerPrefs.GetInt("horn", 0));
 
     // Forces a write so purchases survive a crash or quit.
     PlayerPrefs.Save();
