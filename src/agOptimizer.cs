@@ -13,15 +13,14 @@ public class agOptimizer : MonoBehaviour {
     float dy;
 	// Use this for initialization
 	void Start () {
-        // The list is fixed at start; tagged objects spawned later are never culled, and an empty
-        // list makes Update throw.
+        // The list is fixed at start; tagged objects spawned later are never culled.
         gos = GameObject.FindGameObjectsWithTag("Optimizer");
         Debug.Log("Optimizers: " + gos.Length);
 	}
 	
 	// Update is called once per frame
 	void Update () {
-        for (int i = 0; i < steps; i++)
+        for (int i = 0; i < steps && gos.Length > 0; i++)
         {
             // The cursor wraps around, so each object is checked once every gos.Length / steps
             // frames.

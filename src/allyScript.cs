@@ -197,9 +197,9 @@ public class allyScript : MonoBehaviour {
         {
             if (coll.CompareTag("Animal"))
             {
-                // Keeps the first animal found; a new target is taken only after the current one
-                // leaves or stops being a threat.
-                if (enemy == null)
+                // Keeps the first aggressive, living animal found; a new target is taken only after
+                // the current one leaves or stops being a threat.
+                if (enemy == null && coll.GetComponent<BotController>().agressive && coll.GetComponent<BotController>().healthCurrent > 0)
                 {
                     enemy = coll.gameObject;
                 }

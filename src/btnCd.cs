@@ -34,8 +34,8 @@ public class btnCd : MonoBehaviour {
         {
             transform.parent.GetComponent<Button>().interactable = false;
         }
-        // Fill goes from 1 down to 0; startTimer of 0 gives an undefined fill.
-        GetComponent<Image>().fillAmount = (timer / startTimer);
+        // Fill goes from 1 down to 0, and is 0 before any cooldown.
+        GetComponent<Image>().fillAmount = startTimer > 0 ? (timer / startTimer) : 0f;
 	}
     public void SetTimer(int xTime)
     {

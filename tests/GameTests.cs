@@ -243,13 +243,18 @@ public class GameTests : SceneTest
 		Assert.Equal(100f, boar.healthCurrent);
 		Assert.InRange(ally.transform.position.z, 7.7f, 8f);
 
-		boar.agressive = true;
-		ally.gameObject.SendMessage("OnTriggerStay", boarBody);
-		for (int i = 0; i < 3000 && boar.healthCurrent == 100f; i++) {
+		BotController wolf = new GameObject("wolf") { tag = "Animal" }.AddComponent<BotController>();
+		wolf.transform.position = new Vector3(10f, 0f, 8f);
+		wolf.healthCurrent = 100f;
+		wolf.agressive = true;
+		Collider wolfBody = wolf.gameObject.AddComponent<SphereCollider>();
+		for (int i = 0; i < 3000 && wolf.healthCurrent == 100f; i++) {
+			ally.gameObject.SendMessage("OnTriggerStay", boarBody);
+			ally.gameObject.SendMessage("OnTriggerStay", wolfBody);
 			Host.RunFrame(0.02f);
 		}
-		Assert.Equal(100f - ally.damage, boar.healthCurrent);
-		Assert.InRange(Vector3.Distance(ally.transform.position, boar.transform.position), 2.5f, 3f);
+		Assert.Equal(100f - ally.damage, wolf.healthCurrent);
+		Assert.InRange(Vector3.Distance(ally.transform.position, wolf.transform.position), 2.5f, 3f);
 	}
 
 	[Fact]
