@@ -153,7 +153,7 @@ public class neutralToAlly : MonoBehaviour {
 
 
 			// The foal appears 2 units along x and z from the partner.
-			var g=Instantiate(hChild, new Vector3(allyLover.transform.position.x+2, allyLover.transform.position.y, allyLover.transform.position.z+2), allyLover.transform.rotation) as GameObject;
+			Instantiate(hChild, new Vector3(allyLover.transform.position.x+2, allyLover.transform.position.y, allyLover.transform.position.z+2), allyLover.transform.rotation);
 			hChild.GetComponent<allyScript>().iAmYourChild=false;
 				hChild.GetComponent<SphereCollider>().enabled=false;
 			hChild.GetComponent<allyScript>().isAlly=false;
