@@ -89,10 +89,10 @@ public class UpgradeManager : MonoBehaviour {
         PlayerPrefs.SetInt("horn", Horn);
         PlayerPrefs.SetInt("xpCurrency", gm.playerInfo.xpCurrency);
         // Stat maxima are read back after the new levels are written; level 2 gives 100 + 200 = 300.
-        GetComponent<PlayerController>().healthMax = 100 + Mathf.RoundToInt(100 * PlayerPrefs.GetInt("healthLvl"));
-        GetComponent<PlayerController>().waterMax = 100 + Mathf.RoundToInt(100 * PlayerPrefs.GetInt("waterLvl"));
-        GetComponent<PlayerController>().foodMax = 100 + Mathf.RoundToInt(100 * PlayerPrefs.GetInt("foodLvl"));
-        GetComponent<PlayerController>().energyMax = 100 + Mathf.RoundToInt(100 * PlayerPrefs.GetInt("agilityLvl"));
+        GetComponent<PlayerController>().healthMax = 100 + 100 * PlayerPrefs.GetInt("healthLvl");
+        GetComponent<PlayerController>().waterMax = 100 + 100 * PlayerPrefs.GetInt("waterLvl");
+        GetComponent<PlayerController>().foodMax = 100 + 100 * PlayerPrefs.GetInt("foodLvl");
+        GetComponent<PlayerController>().energyMax = 100 + 100 * PlayerPrefs.GetInt("agilityLvl");
         // With Skill_0_lvl 3 and the horn owned this is 1.3 * 2 = 2.6.
         GetComponent<PlayerController>().dmg_multiplier = (1f + PlayerPrefs.GetInt("Skill_0_lvl") / 10f) * (1+ PlayerPrefs.GetInt("horn", 0));
 

@@ -111,11 +111,6 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 	}
 
-	public static class Mathf
-	{
-		public static int RoundToInt(float f) => (int)Math.Round(f);
-	}
-
 	public static class Debug
 	{
 		public static void Log(object message) => Console.WriteLine(message);
