@@ -7,10 +7,10 @@ public class agOptimizer : MonoBehaviour {
     public float dist;
     public int steps;
     GameObject[] gos;
-    int x = 0;
+    int cursor = 0;
     float d;
     float dx;
-    float dy;
+    float dz;
 	// Use this for initialization
 	void Start () {
         // The list is fixed at start; tagged objects spawned later are never culled.
@@ -24,26 +24,26 @@ public class agOptimizer : MonoBehaviour {
         {
             // The cursor wraps around, so each object is checked once every gos.Length / steps
             // frames.
-            x++;
-            if (x >= gos.Length)
+            cursor++;
+            if (cursor >= gos.Length)
             {
-                x = 0;
+                cursor = 0;
             }
-            dx = transform.position.x - gos[x].transform.position.x;
-            dy = transform.position.z - gos[x].transform.position.z;
+            dx = transform.position.x - gos[cursor].transform.position.x;
+            dz = transform.position.z - gos[cursor].transform.position.z;
             // Squared horizontal distance, so dist must be the square of the wanted radius: 100
             // units needs 10000.
-            d = dx * dx + dy * dy;
+            d = dx * dx + dz * dz;
             if (d < dist)
             {
-                if (!gos[x].activeSelf)
+                if (!gos[cursor].activeSelf)
                 {
-                    gos[x].SetActive(true);
+                    gos[cursor].SetActive(true);
                 }
             }
-            else if (gos[x].activeSelf)
+            else if (gos[cursor].activeSelf)
             {
-                gos[x].SetActive(false); ;
+                gos[cursor].SetActive(false);
             }
         }
     }
