@@ -63,8 +63,8 @@ public class MenuManager : MonoBehaviour
     void Start()
     {
         LoadPlayerData();
-        int e = PlayerPrefs.GetInt("lvls",0);
-        if (e == 0)
+        int showLevels = PlayerPrefs.GetInt("lvls",0);
+        if (showLevels == 0)
         {
             modes.SetActive(true);
             lvls.SetActive(false);
