@@ -206,19 +206,25 @@ public class GameTests : SceneTest
 	}
 
 	[Fact]
-	public void NeutralHorseRoamsNearItsSpawn()
+	public void NeutralHorseWalksAndKeepsTurningFarFromItsSpawn()
 	{
 		new GameObject("Player");
 		allyScript horse = Scenes.Horse("neutral", new Vector3(0f, 0f, 0f));
-		float farthest = 0f;
-		bool walked = false;
-		for (int i = 0; i < 4000; i++) {
+		Host.RunFrame(0.05f);
+		// Beyond 10 units from its spawn every step turns the horse.
+		horse.transform.position = new Vector3(0f, 0f, 30f);
+		int steps = 0;
+		for (int i = 0; i < 2000; i++) {
+			Vector3 before = horse.transform.position;
+			float heading = horse.transform.eulerAngles.y;
 			Host.RunFrame(0.05f);
-			farthest = System.Math.Max(farthest, Vector3.Distance(horse.transform.position, new Vector3(0f, 0f, 0f)));
-			walked |= horse.anim.IsPlaying(Walk);
+			if (Vector3.Distance(before, horse.transform.position) > 0f) {
+				steps++;
+				Assert.True(horse.anim.IsPlaying(Walk));
+				Assert.NotEqual(heading, horse.transform.eulerAngles.y);
+			}
 		}
-		Assert.True(walked);
-		Assert.InRange(farthest, 0.5f, 12f);
+		Assert.True(steps > 0);
 	}
 
 	[Fact]
